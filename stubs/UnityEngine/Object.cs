@@ -29,8 +29,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj)
 		{
-			GameObject gameObject = obj as GameObject ?? (obj as Component)?.gameObject;
-			if (gameObject != null)
+			if (obj is GameObject gameObject)
 				Engine.objects.Remove(gameObject);
 		}
 	}
