@@ -310,6 +310,8 @@ void  UpdateJeuMechant(){
 				// switches use it to decide where to store the score and which screen comes next.
 				niveau2 = 1;
 				deplacementObstacle.score = 0;
+				scoreLevel2 = 0;
+				scorelevel3 = 0;
 				deplacementNiveau = 1;
 				deplacementObstacle.scoreAffichage = 20;
 				ralentisement = true;
@@ -703,8 +705,8 @@ void OnGUIWinMechant(){
 		//le bouton second pour pouvoir entrer son score et faire son record
 		//le bouton play pour recommencer le jeu
 		GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), textureLoose);
-		// Score is the sum of all three level scores; levels not reached this run keep whatever
-		// value they had last.
+		// Score is the sum of all three level scores; levels not reached this run count 0, as the
+		// level 1 setup clears them.
 		scoreTotal = scoreLevel1 +  scoreLevel2 + scorelevel3  ;
 		GUI.Label(new Rect(Screen.width /2 +70 ,162,50,50), scoreTotal.ToString(),ecritureScore);
 		

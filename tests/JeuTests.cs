@@ -188,6 +188,20 @@ public class JeuTests
 		Assert.Contains("label ecritureScore " + score, Engine.drawn);
 	}
 
+	// Un nouvel essai ne compte pas le niveau 2 de l'essai d'avant.
+	[Fact]
+	public void UnNouvelEssaiPerduNeCompteQueSesNiveaux ()
+	{
+		AllerAuJeu();
+		FinirNiveau(20, 3);
+		Cliquer("boutonNext");
+		FinirNiveau(10, 3);
+		Cliquer("skinBoutonAgain");
+		Cliquer("boutonEntrer");
+		FinirNiveau(5, 3);
+		Assert.Contains("label ecritureScore 5", Engine.drawn);
+	}
+
 	[Fact]
 	public void LeNiveau3GagneDonneLaSommeDesTrois ()
 	{
