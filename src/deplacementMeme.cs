@@ -63,7 +63,7 @@ public class deplacementMeme : MonoBehaviour {
 	{
 
 		// Catching this object costs a life and a point. The displayed score only drops while
-		// score stays above 20.
+		// score stays at 20 or above.
 		if(other.tag == "miammiam")
 		{
 			Destroy(gameObject);
@@ -71,7 +71,7 @@ public class deplacementMeme : MonoBehaviour {
 			deplacementObstacle.score --;
 			Sond.SonJouer = 5;
 
-			if (deplacementObstacle.score > 20)
+			if (deplacementObstacle.score >= 20)
 			{
 				deplacementObstacle.scoreAffichage --;
 			}
