@@ -234,7 +234,10 @@ public class Game : MonoBehaviour {
 	void OnGUIChargement(){
 		//montrer pendant 6 secondes une texture de second plan 
 	
-		chargement += Time.deltaTime;
+		// OnGUI runs once for each GUI event; the time is counted at the repaint, once a frame.
+		if (Event.current.type == EventType.Repaint){
+			chargement += Time.deltaTime;
+		}
 		if (chargement >= 0 && chargement<= 0.5f){
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), textureChargement1);
 		}

@@ -46,6 +46,15 @@ namespace UnityEngine
 		}
 	}
 
+	public enum EventType { Repaint }
+
+	// The one OnGUI call a frame stands for the engine's repaint event.
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
+
 	public static class Screen
 	{
 		public static int width { get { return 1024; } }
