@@ -76,7 +76,7 @@ public class Game : MonoBehaviour {
 	private int etatPourNom = 0;
 	private int scoreLevel1 = 0;
 	private int scoreLevel2 = 0;
-	private int scorelevel3 = 0;
+	private int scoreLevel3 = 0;
 	public static int scoreTotal = 0;
 	
 	
@@ -314,7 +314,7 @@ void  UpdateJeuMechant(){
 				niveau2 = 1;
 				deplacementObstacle.score = 0;
 				scoreLevel2 = 0;
-				scorelevel3 = 0;
+				scoreLevel3 = 0;
 				deplacementNiveau = 1;
 				deplacementObstacle.scoreAffichage = 20;
 				ralentisement = true;
@@ -493,7 +493,7 @@ void  UpdateJeuMechant(){
 						break;
 					case 3 :
 						state = "winFinal";
-						scorelevel3=deplacementObstacle.score; 
+						scoreLevel3=deplacementObstacle.score; 
 						break;
 					}
 
@@ -543,7 +543,7 @@ void  UpdateJeuMechant(){
 							scoreLevel2 =deplacementObstacle.score; 
 							break;
 						case 3 :
-							scorelevel3=deplacementObstacle.score; 
+							scoreLevel3=deplacementObstacle.score; 
 							break;
 						}
 					
@@ -579,7 +579,7 @@ void  UpdateJeuMechant(){
 							scoreLevel2 =deplacementObstacle.score; 
 							break;
 						case 3 :
-							scorelevel3=deplacementObstacle.score; 
+							scoreLevel3=deplacementObstacle.score; 
 							break;
 						}
 					
@@ -710,7 +710,7 @@ void OnGUIWinMechant(){
 		GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), textureLoose);
 		// Score is the sum of all three level scores; levels not reached this run count 0, as the
 		// level 1 setup clears them.
-		scoreTotal = scoreLevel1 +  scoreLevel2 + scorelevel3  ;
+		scoreTotal = scoreLevel1 +  scoreLevel2 + scoreLevel3  ;
 		GUI.Label(new Rect(Screen.width /2 +70 ,162,50,50), scoreTotal.ToString(),ecritureScore);
 		
 			
@@ -740,7 +740,7 @@ void OnGUIWinMechant(){
 		//le bouton play pour recommencer le jeu
 		GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), textureDead);
 		
-		scoreTotal = scoreLevel1 +  scoreLevel2 + scorelevel3  ;
+		scoreTotal = scoreLevel1 +  scoreLevel2 + scoreLevel3  ;
 		GUI.Label(new Rect(Screen.width /2 +70 ,162,50,50), scoreTotal.ToString(),ecritureScore);
 		
 		
@@ -764,7 +764,7 @@ void OnGUIWinMechant(){
 	void OnGUIWinFinal() {
 		//Afficher la texture de la fin du jeu avec le score et le bouton back, le bouton second pour enregistrer son score, le bouton play pour recommencer
 		GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), textureScoreFinal);
-		scoreTotal = scoreLevel1 +  scoreLevel2 + scorelevel3;
+		scoreTotal = scoreLevel1 +  scoreLevel2 + scoreLevel3;
 		GUI.Label(new Rect(Screen.width /2 +70 ,123,50,50), scoreTotal.ToString(),ecritureScore);
 			
 			GUI.skin = skinBoutonAgain;
