@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Game : MonoBehaviour {
 
-	public static int niveau2 ;
+	public static int niveauEnCours ;
 	public static string nom;
 	public static bool ralentisement = false;
 	public    static float timerRalentissement ;
@@ -309,9 +309,9 @@ void  UpdateJeuMechant(){
 				terrain = Instantiate(Resources.Load("prefabs/terrain")) as GameObject;
 			minionPrincipal = Instantiate(Resources.Load("prefabs/minionMechant")) as GameObject;
 				deplacementMeme.nbVie = 3;
-				// niveau2 keeps the current level after niveau is cleared; the end-of-level
+				// niveauEnCours keeps the current level after niveau is cleared; the end-of-level
 				// switches use it to decide where to store the score and which screen comes next.
-				niveau2 = 1;
+				niveauEnCours = 1;
 				deplacementObstacle.score = 0;
 				scoreLevel2 = 0;
 				scoreLevel3 = 0;
@@ -332,7 +332,7 @@ void  UpdateJeuMechant(){
 				terrain = Instantiate(Resources.Load("prefabs/terrain")) as GameObject;
 				minionPrincipal = Instantiate(Resources.Load("prefabs/minionMechant")) as GameObject;
 				deplacementMeme.nbVie = 3;
-				niveau2 = 2;
+				niveauEnCours = 2;
 				deplacementObstacle.score = 0;
 				deplacementNiveau = 2;
 				deplacementObstacle.scoreAffichage = 20;
@@ -351,7 +351,7 @@ void  UpdateJeuMechant(){
 			terrain = Instantiate(Resources.Load("prefabs/terrain")) as GameObject;
 			minionPrincipal = Instantiate(Resources.Load("prefabs/minionMechant")) as GameObject;
 			deplacementMeme.nbVie = 3;
-			niveau2 = 3;
+			niveauEnCours = 3;
 			deplacementObstacle.score = 0;
 			deplacementNiveau = 3;
 			deplacementObstacle.scoreAffichage = 20;
@@ -482,7 +482,7 @@ void  UpdateJeuMechant(){
 				if (deplacementObstacle.score >= 20 && deplacementMeme.nbVie >= 1 && timerJeu - Time.time + 1 < 0.9f)
 			{
 					Sond.SonJouer = 6;
-					switch (niveau2){
+					switch (niveauEnCours){
 					case 1 :
 						state = "winMechant";
 						scoreLevel1 =deplacementObstacle.score; 
@@ -535,7 +535,7 @@ void  UpdateJeuMechant(){
 						Destroy(meme);
 					}
 					Destroy(minionPrincipal);
-			switch (niveau2){
+			switch (niveauEnCours){
 						case 1 :
 							scoreLevel1 =deplacementObstacle.score; 
 							break;
@@ -571,7 +571,7 @@ void  UpdateJeuMechant(){
 							Destroy(meme);
 						}
 						Destroy(minionPrincipal);
-						switch (niveau2){
+						switch (niveauEnCours){
 						case 1 :
 							scoreLevel1 =deplacementObstacle.score; 
 							break;
@@ -678,7 +678,7 @@ void OnGUIWinMechant(){
 			state = "menu";}
 		// Only levels 1 and 2 get a next button, which sets niveau to set up the next level after
 		// a 3 s banner.
-		switch (niveau2)
+		switch (niveauEnCours)
 		{
 			case 1 :
 				GUI.skin = boutonNext;

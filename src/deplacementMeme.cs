@@ -15,7 +15,7 @@ public class deplacementMeme : MonoBehaviour {
 
 		// Per-level speed, scaled by deltaTime so it stays frame-rate independent. For a level
 		// outside 1–3, the previous value is kept (0 at first).
-		switch(Game.niveau2)
+		switch(Game.niveauEnCours)
 		{
 		case 1 :
 			if(Game.ralentisement == true)

@@ -9,7 +9,7 @@ public class deplacementObstacle : MonoBehaviour {
 	void Update () {
 		
 		// Here the slow-down flag doubles the multiplier. Example: level 2 gives 6 instead of 3.
-		switch(Game.niveau2)
+		switch(Game.niveauEnCours)
 		{
 		case 1 :
 			if(Game.ralentisement == true)

@@ -173,7 +173,7 @@ public class JeuTests
 		Cliquer("boutonNext");
 		Assert.Equal(new[] { "label passageNiveau niveau 2 ..." }, Engine.drawn);
 		Attendre(3.1f);
-		Assert.Equal(2, Game.niveau2);
+		Assert.Equal(2, Game.niveauEnCours);
 		Assert.Contains("label couleur 50 s", Engine.drawn);
 	}
 
