@@ -59,10 +59,10 @@ public class Game : MonoBehaviour {
 	private float chargement = 0;
 	private int meme = 0; 
 	float timeApparitionMeme = 0; 
-	float n; // l'objet meme apparait toutes les n secondes
+	float delaiApparitionMeme; // l'objet meme apparait toutes les delaiApparitionMeme secondes
 	private int minionN = 0; 
 	float timeApparitionMinion = 0; 
-	float m;
+	float delaiApparitionMinion;
 	private int niveau = 0;
 	private int affichageNiveau;
 	private bool afficherTexture;
@@ -302,10 +302,10 @@ void  UpdateJeuMechant(){
 				timeApparitionMeme =Time.time;
 				// Obstacles speed up from level to level: spawn checks every 4 s here, then 2 s
 				// and 1 s in levels 2 and 3.
-				n = 4; // n = 4 --> l'objet meme apparait toutes les 4 secondes
+				delaiApparitionMeme = 4; // delaiApparitionMeme = 4 --> l'objet meme apparait toutes les 4 secondes
 				timeApparitionMinion =  Time.time;
-				// m is the interval in seconds between minion spawn rolls.
-				m = 2;
+				// delaiApparitionMinion is the interval in seconds between minion spawn rolls.
+				delaiApparitionMinion = 2;
 				terrain = Instantiate(Resources.Load("prefabs/terrain")) as GameObject;
 			minionPrincipal = Instantiate(Resources.Load("prefabs/minionMechant")) as GameObject;
 				deplacementMeme.nbVie = 3;
@@ -326,9 +326,9 @@ void  UpdateJeuMechant(){
 			timerDelay = 50;
 				timerJeu = Time.time + timerDelay;
 				timeApparitionMeme =Time.time; 
-				n = 2; 
+				delaiApparitionMeme = 2; 
 				timeApparitionMinion =  Time.time; 
-				m = 1.5f;
+				delaiApparitionMinion = 1.5f;
 				terrain = Instantiate(Resources.Load("prefabs/terrain")) as GameObject;
 				minionPrincipal = Instantiate(Resources.Load("prefabs/minionMechant")) as GameObject;
 				deplacementMeme.nbVie = 3;
@@ -345,9 +345,9 @@ void  UpdateJeuMechant(){
 			timerDelay = 40;
 			timerJeu = Time.time + timerDelay;
 			timeApparitionMeme =Time.time; 
-			n = 1; 
+			delaiApparitionMeme = 1; 
 			timeApparitionMinion =  Time.time; 
-			m = 1.5f;
+			delaiApparitionMinion = 1.5f;
 			terrain = Instantiate(Resources.Load("prefabs/terrain")) as GameObject;
 			minionPrincipal = Instantiate(Resources.Load("prefabs/minionMechant")) as GameObject;
 			deplacementMeme.nbVie = 3;
@@ -361,13 +361,13 @@ void  UpdateJeuMechant(){
 		// Each roll picks 1 to 6 (Random.Range with int bounds excludes the upper bound), so
 		// exactly one of the six prefabs below is spawned; meme is then reset to 0 so it is
 		// spawned only once per roll.
-		if (Time.time -timeApparitionMeme > n ) 
+		if (Time.time -timeApparitionMeme > delaiApparitionMeme ) 
 			{
 				timeApparitionMeme = Time.time;
 				meme = Random.Range(1,7);		
 			}
-			// Same pattern for the minion roll, using the m interval.
-			if (Time.time - timeApparitionMinion > m)
+			// Same pattern for the minion roll, using the delaiApparitionMinion interval.
+			if (Time.time - timeApparitionMinion > delaiApparitionMinion)
 			{
 				timeApparitionMinion = Time.time;
 				minionN = Random.Range(1,7);
