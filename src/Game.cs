@@ -4,7 +4,7 @@ public class Game : MonoBehaviour {
 
 	public static int niveauEnCours ;
 	public static string nom;
-	public static bool ralentisement = false;
+	public static bool vitesseNormale = false;
 	public    static float timerRalentissement ;
 	public Texture2D texturePresentation;
 	public Texture2D textureMenu;
@@ -317,7 +317,7 @@ void  UpdateJeuMechant(){
 				scoreLevel3 = 0;
 				deplacementNiveau = 1;
 				deplacementObstacle.scoreAffichage = 20;
-				ralentisement = true;
+				vitesseNormale = true;
 				Sond.SonJouer = 2;
 			}
 		if (niveau == 2)
@@ -336,7 +336,7 @@ void  UpdateJeuMechant(){
 				deplacementObstacle.score = 0;
 				deplacementNiveau = 2;
 				deplacementObstacle.scoreAffichage = 20;
-				ralentisement = true;
+				vitesseNormale = true;
 				Sond.SonJouer = 2;
 			}
 		if (niveau == 3)
@@ -355,7 +355,7 @@ void  UpdateJeuMechant(){
 			deplacementObstacle.score = 0;
 			deplacementNiveau = 3;
 			deplacementObstacle.scoreAffichage = 20;
-			ralentisement = true;
+			vitesseNormale = true;
 						Sond.SonJouer = 2;
 		}
 		// Each roll picks 1 to 6 (Random.Range with int bounds excludes the upper bound), so
@@ -437,11 +437,11 @@ void  UpdateJeuMechant(){
 				vieux = Instantiate(Resources.Load("prefabs/vieuxGauche3")) as GameObject;
 				meme = 0;
 			}
-			// Terrain scroll speed grows with level; when ralentisement is false the scroll runs
+			// Terrain scroll speed grows with level; when vitesseNormale is false the scroll runs
 			// at a lower rate until timerRalentissement passes.
 			switch (deplacementNiveau){
 			case 1 :
-				if  (ralentisement){
+				if  (vitesseNormale){
 					terrain.transform.Translate(0f,Time.deltaTime * 1.5f,0);
 				}
 				else {
@@ -449,7 +449,7 @@ void  UpdateJeuMechant(){
 				}
 				break;
 			case 2 :
-				if  (ralentisement){
+				if  (vitesseNormale){
 					terrain.transform.Translate(0f,Time.deltaTime * 3f,0);
 				}
 				else {
@@ -457,7 +457,7 @@ void  UpdateJeuMechant(){
 				}
 				break;
 			case 3 :
-				if  (ralentisement){
+				if  (vitesseNormale){
 					terrain.transform.Translate(0f,Time.deltaTime * 4.5f,0);
 				}
 				else {
@@ -468,9 +468,9 @@ void  UpdateJeuMechant(){
 
 				}
 			// Restores normal speed once the slowdown time set in timerRalentissement has passed.
-			if (!ralentisement){
+			if (!vitesseNormale){
 				if(Time.time > timerRalentissement){
-					ralentisement = true;
+					vitesseNormale = true;
 				}
 			}
 
@@ -641,7 +641,7 @@ void OnGUIAffichageJeuMechant(){
 		// Lowers timerDelay every frame; timerJeu is already set by this point, so this has no
 		// effect on the level clock.
 		timerDelay--;
-		if (ralentisement )
+		if (vitesseNormale )
 		{
 			deplacementMinionViolet =  Time.deltaTime*0.8f;
 		}

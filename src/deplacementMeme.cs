@@ -18,7 +18,7 @@ public class deplacementMeme : MonoBehaviour {
 		switch(Game.niveauEnCours)
 		{
 		case 1 :
-			if(Game.ralentisement == true)
+			if(Game.vitesseNormale == true)
 			{
 				vitesseMeme = Time.deltaTime * 4f;
 			}
@@ -28,7 +28,7 @@ public class deplacementMeme : MonoBehaviour {
 			}
 			break;
 		case 2 :
-			if(Game.ralentisement == true)
+			if(Game.vitesseNormale == true)
 			{
 				vitesseMeme = Time.deltaTime * 7f;
 			}
@@ -38,7 +38,7 @@ public class deplacementMeme : MonoBehaviour {
 			}
 			break;
 		case 3 :
-			if(Game.ralentisement == true)
+			if(Game.vitesseNormale == true)
 			{
 				vitesseMeme = Time.deltaTime * 12f;
 			}
@@ -75,8 +75,8 @@ public class deplacementMeme : MonoBehaviour {
 			{
 				deplacementObstacle.scoreAffichage --;
 			}
-			Game.ralentisement = false;
-			// The bonus is cancelled, and the timer is set to 5 seconds from now.
+			Game.vitesseNormale = false;
+			// Normal speed is left until the timer, set to 5 seconds from now.
 			Game.timerRalentissement = Time.time + 5;
 
 		}

@@ -8,11 +8,11 @@ public class deplacementObstacle : MonoBehaviour {
 
 	void Update () {
 		
-		// Here the slow-down flag doubles the multiplier. Example: level 2 gives 6 instead of 3.
+		// Here the vitesseNormale flag doubles the multiplier. Example: level 2 gives 6 instead of 3.
 		switch(Game.niveauEnCours)
 		{
 		case 1 :
-			if(Game.ralentisement == true)
+			if(Game.vitesseNormale == true)
 			{
 				deplacement = Time.deltaTime * 3;
 			}
@@ -22,7 +22,7 @@ public class deplacementObstacle : MonoBehaviour {
 			}
 			break;
 		case 2 :
-			if(Game.ralentisement == true)
+			if(Game.vitesseNormale == true)
 			{
 				deplacement = Time.deltaTime * 6;
 			}
@@ -32,7 +32,7 @@ public class deplacementObstacle : MonoBehaviour {
 			}
 			break;
 		case 3 :
-			if(Game.ralentisement == true)
+			if(Game.vitesseNormale == true)
 			{
 				deplacement = Time.deltaTime * 10;
 			}

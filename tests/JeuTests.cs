@@ -152,15 +152,15 @@ public class JeuTests
 		Assert.Equal(0, deplacementObstacle.score);
 		Assert.Equal("toucherMeme", Engine.sounds.Last());
 		Assert.Contains("texture textureVie2", Engine.drawn);
-		Assert.False(Game.ralentisement);
+		Assert.False(Game.vitesseNormale);
 		Input.heldKeys.Add(KeyCode.RightArrow);
 		Attendre(4.9f);
 		Input.heldKeys.Clear();
-		Assert.False(Game.ralentisement);
+		Assert.False(Game.vitesseNormale);
 		float x = Joueur().transform.position.x;
 		Assert.InRange(x, 0.35f, 0.36f);
 		Attendre(0.2f);
-		Assert.True(Game.ralentisement);
+		Assert.True(Game.vitesseNormale);
 	}
 
 	[Fact]
