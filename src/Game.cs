@@ -500,10 +500,10 @@ void  UpdateJeuMechant(){
 					
 				// Removes every spawned obstacle along with the terrain and player, so the next
 				// level starts with an empty scene.
-				GameObject[] minionViolets = GameObject.FindGameObjectsWithTag("minion");
-					foreach (GameObject minionViolet in minionViolets)
+				GameObject[] minionsJaunes = GameObject.FindGameObjectsWithTag("minion");
+					foreach (GameObject minionJaune in minionsJaunes)
 					{
-						Destroy(minionViolet);
+						Destroy(minionJaune);
 					}
 					Destroy(terrain);
 					GameObject[] memes = GameObject.FindGameObjectsWithTag("meme");
@@ -523,10 +523,10 @@ void  UpdateJeuMechant(){
 					{	 Sond.SonJouer = 7;
 				state = "looseMechant";
 					
-				GameObject[] minionViolets = GameObject.FindGameObjectsWithTag("minion");
-					foreach (GameObject minionViolet in minionViolets)
+				GameObject[] minionsJaunes = GameObject.FindGameObjectsWithTag("minion");
+					foreach (GameObject minionJaune in minionsJaunes)
 					{
-						Destroy(minionViolet);
+						Destroy(minionJaune);
 					}
 					Destroy(terrain);
 					GameObject[] memes = GameObject.FindGameObjectsWithTag("meme");
@@ -558,10 +558,10 @@ void  UpdateJeuMechant(){
 						Sond.SonJouer = 8;
 						state = "deadMechant";
 						
-						GameObject[] minionViolets = GameObject.FindGameObjectsWithTag("minion");
-						foreach (GameObject minionViolet in minionViolets)
+						GameObject[] minionsJaunes = GameObject.FindGameObjectsWithTag("minion");
+						foreach (GameObject minionJaune in minionsJaunes)
 						{
-							Destroy(minionViolet);
+							Destroy(minionJaune);
 						}
 
 						Destroy(terrain);
