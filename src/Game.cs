@@ -276,11 +276,11 @@ public class Game : MonoBehaviour {
 	}
 void  UpdateJeuMechant(){
 
-		// Sond.vroumvroum2 acts as a one-shot latch: it is cleared here so the sound 10 request is
+		// Sond.vroumvroumAJouer acts as a one-shot latch: it is cleared here so the sound 10 request is
 		// made only once per banner pause, not every frame.
-		if (((affichageNiveau == 1) && (pause> Time.time) && Sond.vroumvroum2) ||((affichageNiveau == 2) && (pause> Time.time) && Sond.vroumvroum2) ||(affichageNiveau == 3) && (pause > Time.time) && Sond.vroumvroum2)
+		if (((affichageNiveau == 1) && (pause> Time.time) && Sond.vroumvroumAJouer) ||((affichageNiveau == 2) && (pause> Time.time) && Sond.vroumvroumAJouer) ||(affichageNiveau == 3) && (pause > Time.time) && Sond.vroumvroumAJouer)
 						{
-							Sond.vroumvroum2 = false;
+							Sond.vroumvroumAJouer = false;
 							Sond.SonJouer = 10;
 						}
 		// Gameplay only starts once the level banner pause has elapsed; before that only the start

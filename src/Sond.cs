@@ -5,7 +5,7 @@ public class Sond : MonoBehaviour {
 	/// <summary>
 	/// Set to true at Start.
 	/// </summary>
-	public static bool vroumvroum2;
+	public static bool vroumvroumAJouer;
 	public AudioClip menu;
 	public AudioClip jeu;
 	public AudioClip perdMinion;
@@ -27,7 +27,7 @@ public class Sond : MonoBehaviour {
 	void Start () 
 	{
 		SonJouer = 1;
-		vroumvroum2 = true;
+		vroumvroumAJouer = true;
 		}
 	void Update () 
 	{
