@@ -654,8 +654,7 @@ void OnGUIAffichageJeuMechant(){
 		// the player can go one step past either bound.
 		if (Input.GetKey(KeyCode.RightArrow))
 		{
-			Vector3 v = minionPrincipal.transform.position;
-			if (v.x < 0.35)
+			if (minionPrincipal.transform.position.x < 0.35)
 			{minionPrincipal.transform.Translate(0,-deplacementMinionViolet,0);
 			
 			}
